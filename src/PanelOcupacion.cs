@@ -57,6 +57,7 @@ namespace CONTROLES
             // Llamada necesaria para el diseñador.
             InitializeComponent();
             Ocupacion = ocupacion;
+            this.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             _descripcion = new Label();
             this.Controls.Add(_descripcion);
             if (_oOcupacion is cEstadiaCompleja)
@@ -152,7 +153,6 @@ namespace CONTROLES
             _descripcion.Font= new Font("Arial", 10);
             _descripcion.AutoSize = false;
             _descripcion.Dock = DockStyle.Fill;
-            this.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
         }
 
         /// <summary>
