@@ -425,7 +425,7 @@ namespace CONTROLES
             PanelLugar panel_unidad;
             PanelOcupacion panel_ocupacion;
 
-            foreach (cEstadia oc in obj.Estadias())
+            foreach (cEstadiaCompleja oc in obj.EstadiasComplejas())
             {
                 panel_unidad = BuscarUnidad(((cOcupacion)oc).Lugar);
                 if (panel_unidad != null)
