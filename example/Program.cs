@@ -139,8 +139,6 @@ namespace EJEMPLO
             };
             cmbLugares.SelectedIndexChanged += delegate
             {
-                if (estado == null)
-                    return;
                 estado.Lugares = cmbLugares.Text;
                 ctrlContenedor.DibujarUnidades();
                 ctrlContenedor.CambiarOcupaciones();
