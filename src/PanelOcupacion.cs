@@ -80,14 +80,14 @@ namespace CONTROLES
         }
 
         /// <summary>
-        /// Only closed bookings change their drawing. For open ones, just the requested view flag
-        /// is stored.
+        /// Only package stays of closed bookings change their drawing. For the rest, just the
+        /// requested view flag is stored.
         /// </summary>
         public void Vista(bool cerrada)
         {
             if (cerrada!=_VistaCerrada)
             {
-                if (((cEstadia)Ocupacion).Reserva().Cerrada())
+                if (_oOcupacion is cEstadiaCompleja && ((cEstadia)Ocupacion).Reserva().Cerrada())
                 {
                     if (cerrada)
                     {
@@ -180,7 +180,8 @@ namespace CONTROLES
                 if (_oOcupacion is cEstadiaCompleja)
                 {
                     _paquete.BackColor = ((cEstadiaCompleja)aux).Paquete().Color;
-                    _paquete.Width = 6;
+                    if (_paquete.Controls.Count == 0)
+                        _paquete.Width = 6;
                     if (aux.Reserva().Cerrada())
                         Cerrar(aux.Reserva());
                 }

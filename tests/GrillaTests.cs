@@ -235,12 +235,15 @@ namespace CONTROLES.Tests
                 Assert.Equal("Perez\n Observaciones: Sin cena", g.Indicador.GetToolTip(g.Barra(simple).Descripcion));
 
                 reserva.Cerrada(true);
+                g.Barra(simple).Vista(true);
                 g.Ctrl.CerrarReserva(reserva);
                 Assert.Equal(6, g.Barra(paquete).Paquete.Width);
                 g.Estado.VerCerradas = true;
                 g.Ctrl.CerrarReserva(reserva);
                 Assert.Equal(25, g.Barra(paquete).Paquete.Width);
                 Assert.Equal("300\n700", g.Barra(paquete).Paquete.Controls[0].Text);
+                g.Ctrl.RepintarOcupaciones(reserva);
+                Assert.Equal(25, g.Barra(paquete).Paquete.Width);
                 g.Ctrl.AbrirReserva(reserva);
                 Assert.Equal(6, g.Barra(paquete).Paquete.Width);
                 Assert.Empty(g.Barra(paquete).Paquete.Controls);
