@@ -526,8 +526,8 @@ namespace CONTROLES
 
         /// <summary>
         /// The bar panel is reused: it is taken out of the old row and added to the row of the
-        /// stay's current place. If that place has no row, aux is null and the call throws, wrapped
-        /// below.
+        /// stay's current place. If that place has no row yet, the bar is only taken out: the row
+        /// builds it from the place's occupations when it is created.
         /// </summary>
         public void CambiarLugar(cOcupacion oOcupacion, cLugar oLugarViejo)
         {
@@ -541,7 +541,8 @@ namespace CONTROLES
                     {
                         aux.EliminarPanelOcupacion(pago);
                         aux = BuscarUnidad(pago.Ocupacion.Lugar);
-                        aux.AgregarPanelOcupacion(pago);
+                        if (aux != null)
+                            aux.AgregarPanelOcupacion(pago);
                     }
                 }
             }

@@ -202,6 +202,13 @@ namespace CONTROLES.Tests
                 g.Ctrl.PintarNuevasOcupaciones(new List<cOcupacion>());
                 Assert.Single(g.Ctrl.BuscarUnidad(b).PanelOcupaciones.Controls);
 
+                cTipoLugar cocheras = Grilla.Tipo(false);
+                estadia.Lugar = Grilla.Adicional("C", cocheras);
+                g.Ctrl.ModificarOcupacion(estadia, b);
+                Assert.Empty(g.Ctrl.BuscarUnidad(b).PanelOcupaciones.Controls);
+                g.Dibujar(cocheras.Descripcion);
+                Assert.Equal(4 * 30, g.Barra(estadia).Width);
+
                 g.Ctrl.EliminarOcupacion(estadia);
                 Assert.Null(g.Barra(estadia));
             }
