@@ -89,7 +89,7 @@ namespace CONTROLES
                     Label nuevoLabel = new Label();
                     nuevoLabel.Dock = this.lbl_dia.Dock;
                     nuevoLabel.Font = this.lbl_dia.Font;
-                    nuevoLabel.Width = this.lbl_dia.Width;
+                    nuevoLabel.Width = estado.Desplazamiento;
                     nuevoLabel.TextAlign = this.lbl_dia.TextAlign;
                     nuevoLabel.BackColor = this.lbl_dia.BackColor;
                     nuevoLabel.BorderStyle = this.lbl_dia.BorderStyle;

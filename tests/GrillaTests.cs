@@ -137,6 +137,11 @@ namespace CONTROLES.Tests
                 g.Estado.CantDias = 20;
                 Assert.Equal(45, dias.DibujarDias());
                 Assert.Equal(20, pDias.Controls.Count);
+
+                Panel sinModelo = new Panel();
+                sinModelo.Width = 900;
+                new ctrlPanelesDias(sinModelo, new Label(), lblMes, g.Estado).DibujarDias();
+                Assert.Equal(45, sinModelo.Controls[0].Width);
             }
         }
 
