@@ -95,6 +95,8 @@ namespace CONTROLES
             unidad = BuscarUnidad(aux);
 
             p_contenedorOcupaciones.Controls.Remove(unidad);
+            if (unidad != null)
+                unidad.Dispose();
             p_contenedorOcupaciones.Update();
 
         }
@@ -311,6 +313,8 @@ namespace CONTROLES
 
                 }
             }
+            if (p_contenedorOcupaciones.BackgroundImage != null)
+                p_contenedorOcupaciones.BackgroundImage.Dispose();
             p_contenedorOcupaciones.BackgroundImage = memoryImage;
         }
 

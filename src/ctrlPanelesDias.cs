@@ -98,9 +98,10 @@ namespace CONTROLES
             }
             else //si la cantidad de cols son mayores a lo que yo requiero, borro
             {
-                // Removes from the end so the lower indices stay valid while the list shrinks.
+                // Disposes from the end, which also takes each label out of the panel, so the lower
+                // indices stay valid while the list shrinks.
                 for (int i = cntControles - 1; i >= estado.CantDias; i--)
-                    p_dias.Controls.Remove(p_dias.Controls[i]);
+                    p_dias.Controls[i].Dispose();
 
                 for (int i = 0; i < estado.CantDias; i++)
                     p_dias.Controls[i].Width = estado.Desplazamiento;
