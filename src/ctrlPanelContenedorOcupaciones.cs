@@ -359,7 +359,7 @@ namespace CONTROLES
             PanelOcupacion panel_ocupacion;
             foreach (cEstadia oc in obj.Estadias())
             {
-                panel_unidad = BuscarUnidad(((cOcupacion)oc).Lugar);
+                panel_unidad = BuscarUnidad(oc.Lugar);
 
                 if (panel_unidad != null)
                 {
@@ -411,7 +411,7 @@ namespace CONTROLES
             {
                 foreach (cEstadiaCompleja oc in obj.EstadiasComplejas())
                 {
-                    panel_unidad = BuscarUnidad(((cOcupacion)oc).Lugar);
+                    panel_unidad = BuscarUnidad(oc.Lugar);
                     if (panel_unidad != null)
                     {
                         panel_ocupacion = panel_unidad.BuscarPanelOcupacion(oc);
@@ -431,7 +431,7 @@ namespace CONTROLES
 
             foreach (cEstadiaCompleja oc in obj.EstadiasComplejas())
             {
-                panel_unidad = BuscarUnidad(((cOcupacion)oc).Lugar);
+                panel_unidad = BuscarUnidad(oc.Lugar);
                 if (panel_unidad != null)
                 {
                     panel_ocupacion = panel_unidad.BuscarPanelOcupacion(oc);
