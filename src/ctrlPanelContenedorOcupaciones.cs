@@ -203,8 +203,8 @@ namespace CONTROLES
                     // name below filters on TipoOriginal instead.
                     if (_estado.Lugares.Contains("G-"))
                     {
-                        ctrlTiposReservas ctrlLU = new ctrlTiposReservas();
-                        cTipoReserva tr = ctrlLU.Buscar(_estado.Lugares.Replace("G-", ""));
+                        ctrlTiposReservas ctrltr = new ctrlTiposReservas();
+                        cTipoReserva tr = ctrltr.Buscar(_estado.Lugares.Replace("G-", ""));
                         foreach (PanelLugar panel_unidad in p_contenedorOcupaciones.Controls)
                         {
                             if (panel_unidad.oLugar is cUnidad)
@@ -233,8 +233,8 @@ namespace CONTROLES
                         }
                         else
                         {
-                            ctrlTiposReservas ctrlLU = new ctrlTiposReservas();
-                            cTipoReserva tr = ctrlLU.Buscar(_estado.Lugares);
+                            ctrlTiposReservas ctrltr = new ctrlTiposReservas();
+                            cTipoReserva tr = ctrltr.Buscar(_estado.Lugares);
                             foreach (PanelLugar panel_unidad in p_contenedorOcupaciones.Controls)
                             {
                                 if (panel_unidad.oLugar is cUnidad)
@@ -515,9 +515,9 @@ namespace CONTROLES
                 PanelLugar aux = BuscarUnidad(oOcupacion.Lugar);
                 if (aux != null)
                 {
-                    PanelOcupacion pago = BucarPanelOcupacion(aux, oOcupacion);
-                    if (pago != null)
-                        aux.EliminarPanelOcupacion(pago);
+                    PanelOcupacion panel_ocupacion = BucarPanelOcupacion(aux, oOcupacion);
+                    if (panel_ocupacion != null)
+                        aux.EliminarPanelOcupacion(panel_ocupacion);
                 }
 
             }
@@ -540,13 +540,13 @@ namespace CONTROLES
                 PanelLugar aux = BuscarUnidad(oLugarViejo);
                 if (aux != null)
                 {
-                    PanelOcupacion pago = BucarPanelOcupacion(aux, oOcupacion);
-                    if (pago != null)
+                    PanelOcupacion panel_ocupacion = BucarPanelOcupacion(aux, oOcupacion);
+                    if (panel_ocupacion != null)
                     {
-                        aux.EliminarPanelOcupacion(pago);
-                        aux = BuscarUnidad(pago.Ocupacion.Lugar);
+                        aux.EliminarPanelOcupacion(panel_ocupacion);
+                        aux = BuscarUnidad(panel_ocupacion.Ocupacion.Lugar);
                         if (aux != null)
-                            aux.AgregarPanelOcupacion(pago);
+                            aux.AgregarPanelOcupacion(panel_ocupacion);
                     }
                 }
             }
