@@ -45,7 +45,7 @@ namespace CONTROLES
 
             for (int i = 0; i < estado.CantDias; i++)
             {
-                p_dias.Controls[i].Text = d.Day.ToString() + "\n" + Application.CurrentCulture.DateTimeFormat.GetAbbreviatedDayName(d.DayOfWeek).ToString();
+                p_dias.Controls[i].Text = d.Day.ToString() + "\n" + Application.CurrentCulture.DateTimeFormat.GetAbbreviatedDayName(d.DayOfWeek);
                 // A month's first day gets its own background to mark where the month starts.
                 if (d.Day == 1)
                 {
