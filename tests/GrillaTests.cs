@@ -13,7 +13,7 @@ namespace CONTROLES.Tests
         private static readonly int Azul = Color.FromArgb(30, 60, 200).ToArgb();
 
         [Fact]
-        public void Job1_UnitsGetRowsAndEachStayOrBlockABar()
+        public void UnitsGetRowsAndEachStayOrBlockABar()
         {
             using (Grilla g = new Grilla())
             {
@@ -53,7 +53,7 @@ namespace CONTROLES.Tests
         }
 
         [Fact]
-        public void Job2_FiltersShowOnlyTheMatchingRows()
+        public void FiltersShowOnlyTheMatchingRows()
         {
             using (Grilla g = new Grilla())
             {
@@ -93,7 +93,7 @@ namespace CONTROLES.Tests
         }
 
         [Fact]
-        public void Job3_TheWindowMovesTheDayHeaderAndTheBars()
+        public void TheWindowMovesTheDayHeaderAndTheBars()
         {
             using (Grilla g = new Grilla())
             {
@@ -146,7 +146,7 @@ namespace CONTROLES.Tests
         }
 
         [Fact]
-        public void Job4_PlacesAddedOrRemovedWhileTheChartIsOpen()
+        public void PlacesAddedOrRemovedWhileTheChartIsOpen()
         {
             using (Grilla g = new Grilla())
             {
@@ -178,7 +178,7 @@ namespace CONTROLES.Tests
         }
 
         [Fact]
-        public void Job5_StaysAddedChangedMovedAndRemoved()
+        public void StaysAddedChangedMovedAndRemoved()
         {
             using (Grilla g = new Grilla())
             {
@@ -220,7 +220,7 @@ namespace CONTROLES.Tests
         }
 
         [Fact]
-        public void Job6_ReservationsThatChangeState_Notes_OrAreClosed()
+        public void ReservationsThatChangeStateGetNotesOrAreClosed()
         {
             using (Grilla g = new Grilla())
             {
@@ -263,7 +263,7 @@ namespace CONTROLES.Tests
         }
 
         [Fact]
-        public void Job7_AConditionChangeRepaintsTheStripAndItsTooltips()
+        public void AConditionChangeRepaintsTheStripAndItsTooltips()
         {
             using (Grilla g = new Grilla())
             {

@@ -22,7 +22,7 @@ namespace CONTROLES.Tests
         }
 
         [Fact]
-        public void Job8_RegistriesFindTheirOpenWindowsAndCloseThemAll()
+        public void RegistriesFindTheirOpenWindowsAndCloseThemAll()
         {
             ctrlFormsCajas cajas = ctrlFormsCajas.Activa();
             Form caja = Abrir(new cCaja(7), cajas.AgregarForm, cajas.EliminarForm);
